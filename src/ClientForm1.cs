@@ -21,7 +21,7 @@ namespace LantaLia
         /// The lookup is done once when the form is constructed; if DNS returns no addresses, the
         /// fixed fallback address is used.
         /// </summary>
-        IPAddress adresse = Dns.GetHostAddresses("missions.example").Length != 0 ? Dns.GetHostAddresses("missions.example").FirstOrDefault() : IPAddress.Parse("203.0.113.10");
+        IPAddress adresse = Dns.GetHostAddresses(Properties.Settings.Default.server).Length != 0 ? Dns.GetHostAddresses(Properties.Settings.Default.server).FirstOrDefault() : IPAddress.Parse("203.0.113.10");
         int port = 57491;
 
         string sessionHash = "";
@@ -40,7 +40,7 @@ namespace LantaLia
                 adresse = IPAddress.Loopback;
             }
 
-            string defaultp = Path.Combine(myDocs, @"Arma 3\missions");
+            string defaultp = Path.Combine(myDocs, "Arma 3", "missions");
             if (Directory.Exists(defaultp))
             {
                 profiles.Add("Default", defaultp);
@@ -137,12 +137,12 @@ namespace LantaLia
             {
                 string filepath = openFileDialog1.FileName;
                 missionDir = new FileInfo(filepath).DirectoryName;
-                int end = filepath.LastIndexOf('\\');
-                // end is the index of the last backslash (before the file name), start is one past
-                // the previous backslash, so the substring is the mission folder name. For
+                int end = filepath.LastIndexOf(Path.DirectorySeparatorChar);
+                // end is the index of the last separator (before the file name), start is one past
+                // the previous separator, so the substring is the mission folder name. For
                 // example, "C:\x\missions\Op%20One.Altis\mission.sqm" yields "Op%20One.Altis",
                 // which is shown unescaped as "Op One.Altis".
-                int start = filepath.LastIndexOf('\\', end - 1) + 1;
+                int start = filepath.LastIndexOf(Path.DirectorySeparatorChar, end - 1) + 1;
                 tbPfad.Text = Uri.UnescapeDataString(filepath.Substring(start, end - start));
             }
         }
