@@ -8,7 +8,6 @@ namespace LantaLia
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new ClientForm1());
         }
     }
