@@ -96,12 +96,12 @@ namespace LantaLia
             //Version Check
             Thread updaterThread = new Thread(x =>
             {
-                SCFPacket versionprbepacket = new SCFPacket("UPDATER", sessionHash);
-                versionprbepacket.Add("version", Assembly.GetExecutingAssembly().GetName().Version.ToString());
-                SCFPacket versionprberesponse = SCFClient.send(adresse, port, versionprbepacket);
+                SCFPacket versionProbePacket = new SCFPacket("UPDATER", sessionHash);
+                versionProbePacket.Add("version", Assembly.GetExecutingAssembly().GetName().Version.ToString());
+                SCFPacket versionProbeResponse = SCFClient.send(adresse, port, versionProbePacket);
                 // The server answers "UPDATER_RESPONSE" only when this client's assembly version
                 // is outdated.
-                if(versionprberesponse != null && versionprberesponse.getMessage(true).Equals("UPDATER_RESPONSE"))
+                if(versionProbeResponse != null && versionProbeResponse.getMessage(true).Equals("UPDATER_RESPONSE"))
                 {
                     MessageBox.Show("Du benutzt eine alte Version des LantaLias, besorge dir das neue Update.", "Warnung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
