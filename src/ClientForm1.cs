@@ -118,9 +118,9 @@ namespace LantaLia
             string cpu = "";
             // Only the first processor's ID is used. For the baseboard, the last serial number
             // returned wins.
-            foreach (ManagementObject i in new ManagementObjectSearcher("Select ProcessorId From Win32_processor").Get())
+            foreach (ManagementObject mo in new ManagementObjectSearcher("Select ProcessorId From Win32_processor").Get())
             {
-                cpu = i["ProcessorId"].ToString();
+                cpu = mo["ProcessorId"].ToString();
                 break;
             }
             string serial = "";
